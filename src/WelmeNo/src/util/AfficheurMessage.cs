@@ -33,11 +33,12 @@ namespace WelmeNo.src.util
         }
 
         /// <summary>
-        /// Returns DialogResult.OK or DialogResult.Cancel, which callers compare against.
+        /// Returns the button clicked, which callers compare against: OK or Cancel by default, Yes or
+        /// No with MessageBoxButtons.YesNo.
         /// </summary>
-        public DialogResult AfficherMessageAvertissementChoix(string message)
+        public DialogResult AfficherMessageAvertissementChoix(string message, MessageBoxButtons boutons = MessageBoxButtons.OKCancel)
         {
-            return MessageBox.Show(message, "Avertissement", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+            return MessageBox.Show(message, "Avertissement", boutons, MessageBoxIcon.Warning);
         }
 
         /// <summary>
