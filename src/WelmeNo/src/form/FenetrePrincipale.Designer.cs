@@ -682,6 +682,7 @@ namespace WelmeNo.src.form
             this.parametresPanelBoutons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.parametresPanelBoutons.Size = new System.Drawing.Size(305, 40);
             this.parametresPanelBoutons.TabIndex = 0;
+            this.parametresPanelBoutons.MouseHover += new System.EventHandler(this.PanelCalcul_MouseHover);
             // 
             // btnAppliquerFiltres
             // 
