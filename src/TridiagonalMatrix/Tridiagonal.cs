@@ -54,8 +54,9 @@ namespace TridiagonalMatrix
                         q[i] = q[i] / (l[i] - u[i] * q[i - 1]);
                         d[i] = (d[i] - u[i] * d[i - 1]) / (l[i] - u[i] * q[i - 1]);
                     }
-                    // This line reads index d_Length - 2, so the system needs at least two rows.
-                    d[d_Length - 1] = (d[d_Length - 1] - u[d_Length - 1] * d[d_Length - 2]) / (l[d_Length - 1] - u[d_Length - 1] * q[d_Length - 2]);
+                    // This line reads index d_Length - 2; a single row is already solved above.
+                    if (d_Length > 1)
+                        d[d_Length - 1] = (d[d_Length - 1] - u[d_Length - 1] * d[d_Length - 2]) / (l[d_Length - 1] - u[d_Length - 1] * q[d_Length - 2]);
 
                     // Back substitution to recover the solution
                     for (int i = d_Length - 1; i-- > 0;)
