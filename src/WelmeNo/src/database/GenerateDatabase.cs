@@ -89,11 +89,12 @@ namespace WelmeNo.src.database
                         command.ExecuteNonQuery();
 
                         // The new visit's id is found again through its fields; the start and end
-                        // are matched on text with one decimal of seconds.
+                        // are matched on text, in the format the provider stores dates in (the
+                        // fraction of a second only when it is not zero).
                         command.CommandText = $"SELECT * FROM visite WHERE subject like @subject_like AND trough == {visitedb.Auge} AND start_date like @start_like AND end_date like @end_like";
                         command.Parameters.AddWithValue("@subject_like", visitedb.Animal);
-                        command.Parameters.AddWithValue("@start_like", $"%{visitedb.m_dt_start_time.ToString("yyyy-MM-dd HH:mm:ss.f")}%");
-                        command.Parameters.AddWithValue("@end_like", $"%{visitedb.m_dt_end_time.ToString("yyyy-MM-dd HH:mm:ss.f")}%");
+                        command.Parameters.AddWithValue("@start_like", $"%{visitedb.m_dt_start_time.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF")}%");
+                        command.Parameters.AddWithValue("@end_like", $"%{visitedb.m_dt_end_time.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF")}%");
                         SQLiteDataReader reader = command.ExecuteReader();
                         int id = 0;
                         // If several rows match, the last id read wins, and it stays 0 when none

@@ -191,11 +191,12 @@ namespace WelmeNo.src.services
 
                 SQLiteCommand command = connectiond.CreateCommand();
                 // A table name cannot be bound as a parameter, so the trough number is formatted
-                // into the SQL while the dates are bound. BETWEEN includes both ends.
+                // into the SQL while the dates are bound, as text in the format the provider stores
+                // them in. BETWEEN includes both ends.
                 command.CommandText = string.Format("SELECT * FROM 'Auge {0}' WHERE date BETWEEN @debut AND @fin",
                                         visite.Auge);
-                command.Parameters.AddWithValue("@debut", visite.DateHeureDebut.ToString("yyyy-MM-dd HH:mm:ss.f"));
-                command.Parameters.AddWithValue("@fin", visite.DateHeureFin.ToString("yyyy-MM-dd HH:mm:ss.f"));
+                command.Parameters.AddWithValue("@debut", visite.DateHeureDebut.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF"));
+                command.Parameters.AddWithValue("@fin", visite.DateHeureFin.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF"));
 
                 SQLiteDataReader rd = command.ExecuteReader();
 
