@@ -8,7 +8,7 @@ dotnet build tests/WelmeNo.Tests/WelmeNo.Tests.csproj -c Release -nologo -v q
 sortie=tests/WelmeNo.Tests/bin/Release/net48
 rm -f "$sortie/resultats.xml"
 set +e
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1366x768x24" \
+MONO_IOMAP=all timeout 1800 xvfb-run -a -s "-screen 0 1366x768x24" \
     mono "$(cat "$sortie/lanceur.txt")" "$sortie/WelmeNo.Tests.dll" -noshadow -parallel none -xml "$sortie/resultats.xml"
 code=$?
 set -e

@@ -17,24 +17,27 @@ namespace WelmeNo.Tests
     /// Les travaux de la fenêtre principale, construite comme Program la construit, sur une copie
     /// des bases d'exemple.
     /// </summary>
-    public class FenetrePrincipaleTests : IDisposable
+    public class FenetrePrincipaleTests
     {
-        private readonly DossierDeTravail dossier = new DossierDeTravail();
-        private readonly FenetrePrincipale fenetre = new FenetrePrincipale();
-        private readonly MyObjectListView liste;
-        private readonly Chart graphique;
+        private DossierDeTravail dossier;
+        private FenetrePrincipale fenetre;
+        private MyObjectListView liste;
+        private Chart graphique;
 
-        public FenetrePrincipaleTests()
+        /** Ouvre la fenêtre sur le fil des fenêtres, dans une copie des bases d'exemple, et y lance le test. */
+        private void Tester(Action test)
         {
-            fenetre.Show();
-            liste = Prive.Controle<MyObjectListView>(fenetre, "visitesOLV");
-            graphique = Prive.Controle<Chart>(fenetre, "visiteChart");
-        }
-
-        public void Dispose()
-        {
-            fenetre.Dispose();
-            dossier.Dispose();
+            Prive.SurLeFilDesFenetres(() =>
+            {
+                using (dossier = new DossierDeTravail())
+                using (fenetre = new FenetrePrincipale())
+                {
+                    fenetre.Show();
+                    liste = Prive.Controle<MyObjectListView>(fenetre, "visitesOLV");
+                    graphique = Prive.Controle<Chart>(fenetre, "visiteChart");
+                    test();
+                }
+            });
         }
 
         private Parametres Parametres => Prive.Champ<Parametres>(fenetre, "parametres");
@@ -57,154 +60,178 @@ namespace WelmeNo.Tests
         [Fact]
         public void Demarrage_ListeLesVisitesDeLExemple()
         {
-            Assert.Equal(13, liste.Columns.Count);
-            Assert.Equal(3, liste.Items.Count);
-            Assert.Equal(new[] { "15", "4521", "10:00:00", "10:04:00", "00:04:00" },
-                new[] { 0, 1, 3, 4, 5 }.Select(i => liste.Items[0].SubItems[i].Text));
+            Tester(() =>
+            {
+                Assert.Equal(13, liste.Columns.Count);
+                Assert.Equal(3, liste.Items.Count);
+                Assert.Equal(new[] { "15", "4521", "10:00:00", "10:04:00", "00:04:00" },
+                    new[] { 0, 1, 3, 4, 5 }.Select(i => liste.Items[0].SubItems[i].Text));
+            });
         }
 
         [Fact]
         public void Demarrage_SansBase_Echoue()
         {
-            using (new DossierDeTravail(false))
+            Tester(() =>
             {
-                var erreur = Assert.ThrowsAny<Exception>(() => new FenetrePrincipale());
-                Assert.Contains("visite", erreur.Message);
-            }
+                using (new DossierDeTravail(false))
+                {
+                    var erreur = Assert.ThrowsAny<Exception>(() => new FenetrePrincipale());
+                    Assert.Contains("visite", erreur.Message);
+                }
+            });
         }
 
         [Fact]
         public void SelectionVisite_CalculeEtTrace()
         {
-            Visite visite = Selectionner(0);
+            Tester(() =>
+            {
+                Visite visite = Selectionner(0);
 
-            Assert.Equal(241, visite.DonneesVideo.Count);
-            Assert.Equal(241, visite.RapidsAvecFiltres.Count);
-            Assert.Equal(visite.Seuil.ToString(), Controle<Label>("visiteSeuilValeur").Text);
-            Assert.InRange(visite.IndiceJaccard, 0.8, 1);
-            Assert.InRange(visite.PourcentageSeuil, 0.5, 0.8);
-            Assert.Equal(visite.IndiceJaccardLabel, liste.Items[0].SubItems[8].Text);
-            Assert.Equal(visite.PourcentageVideoLabel, liste.Items[0].SubItems[12].Text);
+                Assert.Equal(241, visite.DonneesVideo.Count);
+                Assert.Equal(241, visite.RapidsAvecFiltres.Count);
+                Assert.Equal(visite.Seuil.ToString(), Controle<Label>("visiteSeuilValeur").Text);
+                Assert.InRange(visite.IndiceJaccard, 0.8, 1);
+                Assert.InRange(visite.PourcentageSeuil, 0.5, 0.8);
+                Assert.Equal(visite.IndiceJaccardLabel, liste.Items[0].SubItems[8].Text);
+                Assert.Equal(visite.PourcentageVideoLabel, liste.Items[0].SubItems[12].Text);
 
-            Assert.Equal(Tuple.Create(visite.DateHeureDebut, visite.DateHeureDebut.AddMinutes(5)), Fenetre(0));
-            Assert.Equal(6, graphique.Series.Count);
-            Assert.All(graphique.Series, s => Assert.NotEmpty(s.Points));
-            Assert.All(graphique.Series[0].Points, p => Assert.InRange(p.XValue, graphique.ChartAreas[0].AxisX.Minimum, graphique.ChartAreas[0].AxisX.Maximum));
-            Assert.Equal(new[] { visite.MinPoidsRapidSansFiltres, visite.MaxPoidsRapidSansFiltres }, graphique.Series[1].Points.Select(p => p.YValues[0]).Distinct().OrderBy(y => y));
-            Assert.Equal(visite.NbMaxLocaux, graphique.Series[5].Points.Count);
+                Assert.Equal(Tuple.Create(visite.DateHeureDebut, visite.DateHeureDebut.AddMinutes(5)), Fenetre(0));
+                Assert.Equal(6, graphique.Series.Count);
+                Assert.All(graphique.Series, s => Assert.NotEmpty(s.Points));
+                Assert.All(graphique.Series[0].Points, p => Assert.InRange(p.XValue, graphique.ChartAreas[0].AxisX.Minimum, graphique.ChartAreas[0].AxisX.Maximum));
+                Assert.Equal(new[] { visite.MinPoidsRapidSansFiltres, visite.MaxPoidsRapidSansFiltres }, graphique.Series[1].Points.Select(p => p.YValues[0]).Distinct().OrderBy(y => y));
+                Assert.Equal(visite.NbMaxLocaux, graphique.Series[5].Points.Count);
+            });
         }
 
         [Fact]
         public void Parametres_CasesForceesEtAppliquer()
         {
-            CheckBox seuil = Controle<CheckBox>("parametresCheckBoxSeuil");
-            CheckBox pasDeTemps = Controle<CheckBox>("parametresCheckBoxPasDeTemps");
-            Button calculer = Controle<Button>("parametresBoutonCalculerIndices");
-            var autres = new[] { pasDeTemps, Controle<CheckBox>("parametresCheckBoxFiltreHauteFrequence"),
-                Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence"), Controle<CheckBox>("parametresCheckBoxNormalisation") };
-
-            seuil.Checked = false;
-            Assert.False(calculer.Enabled);
-            Assert.All(autres, c => Assert.True(c.Checked));
-            foreach (CheckBox c in autres)
+            Tester(() =>
             {
-                c.Checked = false;
-            }
-            Assert.False(Parametres.IsNormalisationActif);
-            seuil.Checked = true;
-            Assert.True(calculer.Enabled);
-            Assert.All(autres, c => Assert.True(c.Checked));
-            Assert.True(Parametres.IsNormalisationActif && Parametres.IsFiltreHauteFrequenceActif);
-            pasDeTemps.Checked = false;
-            Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence").Checked = false;
-            Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence").Checked = true;
-            Assert.True(pasDeTemps.Checked && Parametres.IsPasDeTempsActif);
+                CheckBox seuil = Controle<CheckBox>("parametresCheckBoxSeuil");
+                CheckBox pasDeTemps = Controle<CheckBox>("parametresCheckBoxPasDeTemps");
+                Button calculer = Controle<Button>("parametresBoutonCalculerIndices");
+                var autres = new[] { pasDeTemps, Controle<CheckBox>("parametresCheckBoxFiltreHauteFrequence"),
+                    Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence"), Controle<CheckBox>("parametresCheckBoxNormalisation") };
 
-            Visite visite = Selectionner(1);
-            Controle<TextBox>("parametresTextBoxPasDeTemps").Text = "2";
-            Controle<TextBox>("parametresTextBoxSeuilMax").Text = "0.05";
-            seuil.Checked = false;
-            Controle<Button>("parametresBoutonAppliquer").PerformClick();
+                seuil.Checked = false;
+                Assert.False(calculer.Enabled);
+                Assert.All(autres, c => Assert.True(c.Checked));
+                foreach (CheckBox c in autres)
+                {
+                    c.Checked = false;
+                }
+                Assert.False(Parametres.IsNormalisationActif);
+                seuil.Checked = true;
+                Assert.True(calculer.Enabled);
+                Assert.All(autres, c => Assert.True(c.Checked));
+                Assert.True(Parametres.IsNormalisationActif && Parametres.IsFiltreHauteFrequenceActif);
+                pasDeTemps.Checked = false;
+                Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence").Checked = false;
+                Controle<CheckBox>("parametresCheckBoxFiltreBasseFrequence").Checked = true;
+                Assert.True(pasDeTemps.Checked && Parametres.IsPasDeTempsActif);
 
-            Assert.Equal(2, Parametres.PasDeTemps);
-            Assert.Equal("2", Controle<Label>("parametresLabelValeurPasDeTemps").Text);
-            Assert.True(Controle<PictureBox>("parametresCochePasDeTemps").Visible);
-            Assert.False(Controle<PictureBox>("parametresCocheSeuil").Visible);
-            Assert.Equal(91, visite.RapidsAvecFiltres.Count);
-            Assert.Empty(graphique.Series[4].Points);
+                Visite visite = Selectionner(1);
+                Controle<TextBox>("parametresTextBoxPasDeTemps").Text = "2";
+                Controle<TextBox>("parametresTextBoxSeuilMax").Text = "0.05";
+                seuil.Checked = false;
+                Controle<Button>("parametresBoutonAppliquer").PerformClick();
 
-            seuil.Checked = true;
-            Controle<Button>("parametresBoutonAppliquer").PerformClick();
-            Assert.Equal(0.05, visite.Seuil);
-            Assert.Equal("0.05", Controle<Label>("parametresLabelValeurSeuilMax").Text);
+                Assert.Equal(2, Parametres.PasDeTemps);
+                Assert.Equal("2", Controle<Label>("parametresLabelValeurPasDeTemps").Text);
+                Assert.True(Controle<PictureBox>("parametresCochePasDeTemps").Visible);
+                Assert.False(Controle<PictureBox>("parametresCocheSeuil").Visible);
+                Assert.Equal(91, visite.RapidsAvecFiltres.Count);
+                Assert.Empty(graphique.Series[4].Points);
+
+                seuil.Checked = true;
+                Controle<Button>("parametresBoutonAppliquer").PerformClick();
+                Assert.Equal(0.05, visite.Seuil);
+                Assert.Equal("0.05", Controle<Label>("parametresLabelValeurSeuilMax").Text);
+            });
         }
 
         [Fact]
         public void Fenetre_IntervalleDecalageDephasage()
         {
-            Visite visite = Selectionner(0);
-            DateTime debut = visite.DateHeureDebut;
+            Tester(() =>
+            {
+                Visite visite = Selectionner(0);
+                DateTime debut = visite.DateHeureDebut;
 
-            Controle<Button>("visiteIntervalleBoutonMoins").PerformClick();
-            Assert.Equal(Tuple.Create(debut, debut.AddMinutes(4)), Fenetre(1));
-            Controle<NumericUpDown>("visiteIntervalleValeur").Value = 2;
-            Controle<Button>("visiteIntervalleBoutonPlus").PerformClick();
-            Assert.Equal(3, Parametres.IntervalleDeTemps);
-            Controle<Button>("visiteDecalageBoutonMoins").PerformClick();
-            Assert.Equal(0, Parametres.DecalageDansVisite);
-            Controle<Button>("visiteDecalageBoutonPlus").PerformClick();
-            Assert.Equal(Tuple.Create(debut.AddMinutes(1), debut.AddMinutes(4)), Fenetre(0));
-            Assert.All(graphique.Series[2].Points, p => Assert.True(p.XValue >= debut.AddMinutes(1).ToOADate()));
+                Controle<Button>("visiteIntervalleBoutonMoins").PerformClick();
+                Assert.Equal(Tuple.Create(debut, debut.AddMinutes(4)), Fenetre(1));
+                Controle<NumericUpDown>("visiteIntervalleValeur").Value = 2;
+                Controle<Button>("visiteIntervalleBoutonPlus").PerformClick();
+                Assert.Equal(3, Parametres.IntervalleDeTemps);
+                Controle<Button>("visiteDecalageBoutonMoins").PerformClick();
+                Assert.Equal(0, Parametres.DecalageDansVisite);
+                Controle<Button>("visiteDecalageBoutonPlus").PerformClick();
+                Assert.Equal(Tuple.Create(debut.AddMinutes(1), debut.AddMinutes(4)), Fenetre(0));
+                Assert.All(graphique.Series[2].Points, p => Assert.True(p.XValue >= debut.AddMinutes(1).ToOADate()));
 
-            Controle<Button>("visiteDephasageBoutonPlus").PerformClick();
-            Assert.Equal(14, Parametres.Dephasage);
-            Assert.Equal(visite.RapidsSansFiltres[0].DateHeureReference.AddSeconds(14), visite.RapidsSansFiltres[0].DateHeureDephasage);
-            double jaccard = visite.IndiceJaccard;
-            Controle<NumericUpDown>("visiteDephasageValeur").Value = -20;
-            Assert.NotEqual(jaccard, visite.IndiceJaccard);
-            Assert.Equal(visite.IndiceJaccardLabel, liste.Items[0].SubItems[8].Text);
+                Controle<Button>("visiteDephasageBoutonPlus").PerformClick();
+                Assert.Equal(14, Parametres.Dephasage);
+                Assert.Equal(visite.RapidsSansFiltres[0].DateHeureReference.AddSeconds(14), visite.RapidsSansFiltres[0].DateHeureDephasage);
+                double jaccard = visite.IndiceJaccard;
+                Controle<NumericUpDown>("visiteDephasageValeur").Value = -20;
+                Assert.NotEqual(jaccard, visite.IndiceJaccard);
+                Assert.Equal(visite.IndiceJaccardLabel, liste.Items[0].SubItems[8].Text);
+            });
         }
 
         [Fact]
         public void CalculerIndices_ToutesLesVisites()
         {
-            // Le bouton ouvre des boîtes modales autour de ce qu'il fait : CalculerIndices, puis BuildList.
-            Selectionner(2);
-            Prive.Appeler(fenetre, "CalculerIndices");
-            liste.BuildList(true);
+            Tester(() =>
+            {
+                // Le bouton ouvre des boîtes modales autour de ce qu'il fait : CalculerIndices, puis BuildList.
+                Selectionner(2);
+                Prive.Appeler(fenetre, "CalculerIndices");
+                liste.BuildList(true);
 
-            Assert.All(Visites, v => Assert.InRange(v.IndiceJaccard, 0.5, 1));
-            Assert.Equal(Visites[1].IndiceJaccardLabel, liste.Items[1].SubItems[8].Text);
-            Assert.Same(Visites[2], liste.SelectedObject);
+                Assert.All(Visites, v => Assert.InRange(v.IndiceJaccard, 0.5, 1));
+                Assert.Equal(Visites[1].IndiceJaccardLabel, liste.Items[1].SubItems[8].Text);
+                Assert.Same(Visites[2], liste.SelectedObject);
+            });
         }
 
         [Fact]
         public void PanneauCalcul_AfficheLAideAuSurvol()
         {
-            Control panneau = Controle<TableLayoutPanel>("parametresPanelBoutons");
-            Prive.Appeler(panneau, "OnMouseHover", EventArgs.Empty);
-            Control bulle = Prive.Champ<Control>(Prive.Champ<ToolTip>(fenetre, "tooltipCalcul"), "tooltip_window");
-            Assert.Equal("Nécéssite d'avoir activé le seuil pour fonctionner", bulle.Text);
+            Tester(() =>
+            {
+                Control panneau = Controle<TableLayoutPanel>("parametresPanelBoutons");
+                Prive.Appeler(panneau, "OnMouseHover", EventArgs.Empty);
+                Control bulle = Prive.Champ<Control>(Prive.Champ<ToolTip>(fenetre, "tooltipCalcul"), "tooltip_window");
+                Assert.Equal("Nécéssite d'avoir activé le seuil pour fonctionner", bulle.Text);
+            });
         }
 
         [Fact]
         public void Exporter_UneLigneParVisite()
         {
-            // Le bouton ouvre la boîte d'enregistrement, puis exporte ainsi les paramètres et les visites.
-            Selectionner(0);
-            Parametres p = Parametres;
-            string fichier = System.IO.Path.Combine(dossier.Chemin, "export.xlsx");
-            new ExportExcel().Export(fichier, p.PasDeTemps, p.FiltreHauteFrequence, p.FiltreBasseFrequence,
-                p.IsNormalisationActif, p.SeuilNbDecimales, p.Dephasage, Visites);
-
-            using (var classeur = new XLWorkbook(fichier))
+            Tester(() =>
             {
-                IXLWorksheet feuille = classeur.Worksheet("Filtres");
-                Assert.Equal("Indice Jaccard", feuille.Cell(1, 17).GetString());
-                Assert.Equal(4, feuille.LastRowUsed().RowNumber());
-                Assert.Equal(Visites[0].IndiceJaccard, feuille.Cell(2, 17).GetDouble());
-                Assert.Equal(13, feuille.Cell(3, 6).GetDouble());
-            }
+                // Le bouton ouvre la boîte d'enregistrement, puis exporte ainsi les paramètres et les visites.
+                Selectionner(0);
+                Parametres p = Parametres;
+                string fichier = System.IO.Path.Combine(dossier.Chemin, "export.xlsx");
+                new ExportExcel().Export(fichier, p.PasDeTemps, p.FiltreHauteFrequence, p.FiltreBasseFrequence,
+                    p.IsNormalisationActif, p.SeuilNbDecimales, p.Dephasage, Visites);
+
+                using (var classeur = new XLWorkbook(fichier))
+                {
+                    IXLWorksheet feuille = classeur.Worksheet("Filtres");
+                    Assert.Equal("Indice Jaccard", feuille.Cell(1, 17).GetString());
+                    Assert.Equal(4, feuille.LastRowUsed().RowNumber());
+                    Assert.Equal(Visites[0].IndiceJaccard, feuille.Cell(2, 17).GetDouble());
+                    Assert.Equal(13, feuille.Cell(3, 6).GetDouble());
+                }
+            });
         }
     }
 }

@@ -69,6 +69,46 @@ namespace WelmeNo.Tests
 
     public static class Prive
     {
+        /** Fil unique des fenêtres ouvertes en modal, sans contexte de synchronisation au départ, comme celui de Program. */
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> actions = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static Prive()
+        {
+            var fil = new System.Threading.Thread(() =>
+            {
+                foreach (Action action in actions.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            fil.IsBackground = true;
+            fil.SetApartmentState(System.Threading.ApartmentState.STA);
+            fil.Start();
+        }
+
+        public static void SurLeFilDesFenetres(Action action)
+        {
+            Exception erreur = null;
+            var fini = new System.Threading.ManualResetEventSlim();
+            actions.Add(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    erreur = e;
+                }
+                fini.Set();
+            });
+            fini.Wait();
+            if (erreur != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(erreur).Throw();
+            }
+        }
+
         public static T Controle<T>(Control parent, string nom) where T : Control
         {
             return (T)parent.Controls.Find(nom, true)[0];
