@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using ClosedXML.Excel;
 using WelmeNo.src.calcul;
-using WelmeNo.src.export;
 using WelmeNo.src.form;
 using WelmeNo.src.objects.objects;
 using WelmeNo.src.util;
@@ -38,6 +37,32 @@ namespace WelmeNo.Tests
                     test();
                 }
             });
+        }
+
+        /** Pendant l'action, note le texte de chaque boîte de message et la ferme ; les autres boîtes vont à dialogue. */
+        private List<string> AvecBoites(Action<Form> dialogue, Action action)
+        {
+            var messages = new List<string>();
+            using (var minuteur = new Timer { Interval = 50 })
+            {
+                minuteur.Tick += (s, e) =>
+                {
+                    foreach (Form boite in Application.OpenForms.Cast<Form>().Where(f => f != fenetre).ToList())
+                    {
+                        var texte = boite.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        if (texte == null)
+                        {
+                            dialogue(boite);
+                            continue;
+                        }
+                        messages.Add((string)texte.GetValue(boite));
+                        boite.Controls.OfType<Button>().First().PerformClick();
+                    }
+                };
+                minuteur.Start();
+                action();
+            }
+            return messages;
         }
 
         private Parametres Parametres => Prive.Champ<Parametres>(fenetre, "parametres");
@@ -188,11 +213,10 @@ namespace WelmeNo.Tests
         {
             Tester(() =>
             {
-                // Le bouton ouvre des boîtes modales autour de ce qu'il fait : CalculerIndices, puis BuildList.
                 Selectionner(2);
-                Prive.Appeler(fenetre, "CalculerIndices");
-                liste.BuildList(true);
+                var messages = AvecBoites(null, () => Controle<Button>("parametresBoutonCalculerIndices").PerformClick());
 
+                Assert.Equal(new[] { "Cette action va durer plusieurs minutes", "Opération terminé" }, messages);
                 Assert.All(Visites, v => Assert.InRange(v.IndiceJaccard, 0.5, 1));
                 Assert.Equal(Visites[1].IndiceJaccardLabel, liste.Items[1].SubItems[8].Text);
                 Assert.Same(Visites[2], liste.SelectedObject);
@@ -216,12 +240,19 @@ namespace WelmeNo.Tests
         {
             Tester(() =>
             {
-                // Le bouton ouvre la boîte d'enregistrement, puis exporte ainsi les paramètres et les visites.
                 Selectionner(0);
-                Parametres p = Parametres;
                 string fichier = System.IO.Path.Combine(dossier.Chemin, "export.xlsx");
-                new ExportExcel().Export(fichier, p.PasDeTemps, p.FiltreHauteFrequence, p.FiltreBasseFrequence,
-                    p.IsNormalisationActif, p.SeuilNbDecimales, p.Dephasage, Visites);
+                Button exporter = Controle<Button>("visiteBoutonExporter");
+                Func<string, Action<Form>> bouton = texte => boite => boite.Controls.OfType<Button>().First(b => b.Text == texte).PerformClick();
+
+                Assert.Equal(new[] { "L'enregistrement a été annulé" }, AvecBoites(bouton("Cancel"), exporter.PerformClick));
+                Assert.False(System.IO.File.Exists(fichier));
+                var messages = AvecBoites(boite =>
+                {
+                    boite.Controls.OfType<ComboBox>().First(c => c.Text == "DonnéesExport").Text = fichier;
+                    bouton("Save")(boite);
+                }, exporter.PerformClick);
+                Assert.Equal(new[] { "La fichier à été enregistré à l'emplacement " + fichier }, messages);
 
                 using (var classeur = new XLWorkbook(fichier))
                 {
