@@ -7,15 +7,15 @@ using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum ChartHatchStyle { None, Cross }
+    public enum ChartHatchStyle { Cross }
 
-    public enum ChartColorPalette { None, Fire }
+    public enum ChartColorPalette { Fire }
 
-    public enum DateTimeIntervalType { Auto, Minutes }
+    public enum DateTimeIntervalType { Minutes }
 
     public enum SeriesChartType { Line, StepLine, Point }
 
-    public enum ChartValueType { Auto, Double, DateTime }
+    public enum ChartValueType { DateTime }
 
     public class BorderSkin
     {

@@ -87,10 +87,18 @@ namespace WelmeNo.Tests
             new[] { "closes", "", "10:13:00", "0" },
         };
 
+        /** referencedb.db : le schéma, puis GenerateDatabase sur ExcelFile.xlsx aux deux visites. */
+        private static void GenererReference()
+        {
+            DossierDeTravail.ExecuterSql("referencedb.db", DossierDeTravail.SchemaReference);
+            ClasseurVisites(DeuxVisites);
+            new GenerateDatabase().Generate();
+        }
+
         [Fact]
         public void RapidDatabase_RemplitLaTableDeLAuge()
         {
-            using (var dossier = new DossierDeTravail(false))
+            using (new DossierDeTravail(false))
             {
                 ClasseurRapid("rapid.xlsx", 3);
                 RapidDatabase.GenerateAllTable();
@@ -107,11 +115,9 @@ namespace WelmeNo.Tests
         [Fact]
         public void GenerateDatabase_UneVisiteParOuvertureEtSesRepas()
         {
-            using (var dossier = new DossierDeTravail(false))
+            using (new DossierDeTravail(false))
             {
-                DossierDeTravail.ExecuterSql("referencedb.db", DossierDeTravail.SchemaReference);
-                ClasseurVisites(DeuxVisites);
-                new GenerateDatabase().Generate();
+                GenererReference();
 
                 var visites = Lire("referencedb.db", "SELECT id, subject, trough FROM visite ORDER BY id");
                 Assert.Equal(2, visites.Count);
@@ -124,11 +130,9 @@ namespace WelmeNo.Tests
         [Fact]
         public void LesDeuxBases_ReluesParVisitesService()
         {
-            using (var dossier = new DossierDeTravail(false))
+            using (new DossierDeTravail(false))
             {
-                DossierDeTravail.ExecuterSql("referencedb.db", DossierDeTravail.SchemaReference);
-                ClasseurVisites(DeuxVisites);
-                new GenerateDatabase().Generate();
+                GenererReference();
                 ClasseurRapid("rapid.xlsx", 300);
                 RapidDatabase.GenerateAllTable();
                 RapidDatabase.SetFileDataInDb("rapid.xlsx", 15);
