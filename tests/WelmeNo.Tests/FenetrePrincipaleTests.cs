@@ -112,8 +112,11 @@ namespace WelmeNo.Tests
         {
             Tester(() =>
             {
+                int haut = liste.Top, hauteur = liste.Height;
                 Visite visite = Selectionner(0);
 
+                // La liste garde sa place : les paramètres ne grandissent pas à l'affichage des coches
+                Assert.Equal(new[] { haut, hauteur }, new[] { liste.Top, liste.Height });
                 Assert.Equal(241, visite.DonneesVideo.Count);
                 Assert.Equal(241, visite.RapidsAvecFiltres.Count);
                 Assert.Equal(visite.Seuil.ToString(), Controle<Label>("visiteSeuilValeur").Text);

@@ -386,8 +386,9 @@ namespace WelmeNo.src.form
             this.splitContainer.Panel1.Controls.Add(this.selectionPanel);
             // Panel 2 : Données
             this.splitContainer.Panel2.Controls.Add(this.visitePanelGraphes);
-            this.splitContainer.SplitterDistance = 317;
+            // Taille avant SplitterDistance : Mono applique la distance tout de suite, bornée par la taille courante
             this.splitContainer.Size = new System.Drawing.Size(1264, 611);
+            this.splitContainer.SplitterDistance = 317;
             this.splitContainer.TabIndex = 0;
 
             //
@@ -1218,7 +1219,8 @@ namespace WelmeNo.src.form
             this.selectionPanel.Location = new System.Drawing.Point(0, 0);
             this.selectionPanel.Name = "selectionPanel";
             this.selectionPanel.RowCount = 2;
-            this.selectionPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            // Hauteur fixe des paramètres : sous Mono, une ligne AutoSize grandit à chaque mise en page et écrase la liste
+            this.selectionPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 275F));
             this.selectionPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.selectionPanel.Size = new System.Drawing.Size(317, 611);
             this.selectionPanel.TabIndex = 0;
