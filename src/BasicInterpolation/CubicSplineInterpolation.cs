@@ -29,7 +29,9 @@ namespace BasicInterpolation
         public CubicSplineInterpolation(double[] _x, double[] _y)
             : base(_x, _y, true)
         {
-            len = X.Length;
+            // X stays null when the base constructor rejects the points, and the instance is
+            // then left unset.
+            len = X?.Length ?? 0;
             if (len > 1)
             {
                 baseset = true;

@@ -5,8 +5,8 @@ using System.Linq;
 namespace BasicInterpolation
 {
     /// <summary>
-    /// Piecewise linear interpolation between neighbouring points. The base constructor used here
-    /// does not check the order, yet the lookup assumes X ascends.
+    /// Piecewise linear interpolation between neighbouring points. X must be strictly ascending,
+    /// as the lookup assumes.
     /// </summary>
     internal sealed class LinearInterpolation : Interpolation
     {
@@ -29,9 +29,11 @@ namespace BasicInterpolation
         /// <param name="_x">X values</param>
         /// <param name="_y">Y values</param>
         public LinearInterpolation(double[] _x, double[] _y)
-            : base(_x, _y)
+            : base(_x, _y, true)
         {
-            len = X.Length;
+            // X stays null when the base constructor rejects the points, and the instance is
+            // then left unset.
+            len = X?.Length ?? 0;
             if (len > 1)
             {
                 baseset = true;

@@ -45,6 +45,12 @@ namespace WelmeNo.Tests
             var quatre = new CubicSplineInterpolation(new double[] { 0, 1, 3, 4 }, new double[] { 0, 2, 2, 0 });
             Assert.Equal(2, quatre.Interpolate(3).Value, 10);
             Assert.True(quatre.Interpolate(2).Value > 2);
+
+            // Deux points : le système est vide et la spline est la droite qui les joint.
+            Assert.Equal(2, new CubicSplineInterpolation(new double[] { 0, 2 }, new double[] { 0, 4 }).Interpolate(1));
+            // Des X refusés (répétés, non triés) laissent la spline sans valeur.
+            Assert.Null(new CubicSplineInterpolation(new double[] { 0, 1, 1 }, new double[] { 0, 1, 2 }).Interpolate(1));
+            Assert.Null(new CubicSplineInterpolation(new double[] { 0, 2, 1 }, new double[] { 0, 1, 2 }).Interpolate(1));
         }
 
         [Fact]
@@ -65,6 +71,9 @@ namespace WelmeNo.Tests
             Assert.Equal(2, lineaire.Interpolate(-5));
             Assert.Equal(0, lineaire.Interpolate(20));
             Assert.Null(lineaire.Interpolate(21));
+
+            Assert.Null(new LinearInterpolation(new double[] { 0, 10, 10 }, new double[] { 2, 4, 0 }).Interpolate(5));
+            Assert.Null(new LinearInterpolation(new double[] { 0, 20, 10 }, new double[] { 2, 0, 4 }).Interpolate(15));
         }
 
         [Fact]
