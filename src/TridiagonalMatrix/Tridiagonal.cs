@@ -43,6 +43,9 @@ namespace TridiagonalMatrix
 
                 try
                 {
+                    // An empty system, as a two-point spline gives, has nothing to solve.
+                    if (d_Length == 0)
+                        return d;
                     // Forward sweep for the modified coeff.
                     q[0] = q[0] / l[0];
                     // d is modified in place, and the returned array is d itself.
