@@ -208,6 +208,13 @@ namespace WelmeNo.Tests
                 Controle<NumericUpDown>("visiteDephasageValeur").Value = -20;
                 Assert.NotEqual(jaccard, visite.IndiceJaccard);
                 Assert.Equal(visite.IndiceJaccardLabel, liste.Items[0].SubItems[8].Text);
+
+                // Aux bornes du déphasage, les boutons ne font rien.
+                Controle<NumericUpDown>("visiteDephasageValeur").Value = 1000;
+                Controle<Button>("visiteDephasageBoutonPlus").PerformClick();
+                Controle<NumericUpDown>("visiteDephasageValeur").Value = -1000;
+                Controle<Button>("visiteDephasageBoutonMoins").PerformClick();
+                Assert.Equal(-1000, Parametres.Dephasage);
             });
         }
 

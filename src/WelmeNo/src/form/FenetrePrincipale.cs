@@ -359,7 +359,8 @@ namespace WelmeNo.src.form
         {
             // The change goes through dephasageValeur_ValueChanged, which stores the shift and
             // recomputes. The control's range is -1000 to 1000 seconds.
-            visiteDephasageValeur.Value--;
+            if ((visiteDephasageValeur.Value - 1) >= visiteDephasageValeur.Minimum)
+                visiteDephasageValeur.Value--;
         }
 
         /**
@@ -368,7 +369,8 @@ namespace WelmeNo.src.form
          */
         private void dephasageBoutonPlus_Click(object sender, EventArgs e)
         {
-            visiteDephasageValeur.Value++;
+            if ((visiteDephasageValeur.Value + 1) <= visiteDephasageValeur.Maximum)
+                visiteDephasageValeur.Value++;
         }
 
         /**
@@ -381,7 +383,7 @@ namespace WelmeNo.src.form
             SaveFileDialog fichier = new SaveFileDialog
             {
                 DefaultExt = "xlsx",
-                InitialDirectory = Application.ExecutablePath,
+                InitialDirectory = Application.StartupPath,
                 FileName = "DonnéesExport",
                 Title = "Enregister fichier excel",
             };
