@@ -77,6 +77,20 @@ namespace WelmeNo.Tests
             }
         }
 
+        [Fact]
+        public void RapidTimeSelection_PoidsDeLIntervalleSeulParAppel()
+        {
+            using (var dossier = new DossierDeTravail(false))
+            {
+                string fichier = Path.Combine(dossier.Chemin, "190909.txt");
+                File.WriteAllLines(fichier, new[] { "00010 000000000000100", "00011 000000000000200", "00011 000000000000201", "00012 000000000000300" });
+                var selection = new Rapid_time_selection(fichier);
+
+                Assert.Equal(new[] { 201 }, selection.SelectTimeInterval(Jour.AddSeconds(10), Jour.AddSeconds(12)).Values);
+                Assert.Equal(new[] { 300 }, selection.SelectTimeInterval(Jour.AddSeconds(11), Jour.AddSeconds(13)).Values);
+            }
+        }
+
         private static void ClasseurVisites(string chemin, params object[][] lignes)
         {
             using (var classeur = new XLWorkbook())
@@ -146,6 +160,8 @@ namespace WelmeNo.Tests
             Periode commune = periode.GetPeriodeChevauchement(j.AddDays(2), j.AddDays(9));
             Assert.Equal(new[] { j.AddDays(2), j.AddDays(4) }, new[] { commune.DateDebut, commune.DateFinIncluse });
             Assert.Null(periode.GetPeriodeChevauchement(j.AddDays(5), j.AddDays(9)));
+            // Sans fin, la période commune finit avec l'autre.
+            Assert.Equal(j.AddDays(9), new Periode(j, default(DateTime)).GetPeriodeChevauchement(j.AddDays(2), j.AddDays(9)).DateFinIncluse);
         }
 
         private static List<string> Tables()

@@ -86,7 +86,8 @@ namespace WelmeNo.src.objects
             }
 
             DateTime debut = Utilitaire.Max(this.DateDebut, periode.DateDebut);
-            DateTime fin = Utilitaire.Min(this.DateFinIncluse, periode.DateFinIncluse);
+            // A null end of this period has no upper limit, so the other period's end is kept.
+            DateTime fin = Utilitaire.IsDateNull(this.DateFinIncluse) ? periode.DateFinIncluse : Utilitaire.Min(this.DateFinIncluse, periode.DateFinIncluse);
             return new Periode(debut, fin);
         }
 
