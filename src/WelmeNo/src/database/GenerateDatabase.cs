@@ -124,6 +124,7 @@ namespace WelmeNo.src.database
 
 
             connection.Close();
+            file.Dispose();
         }
     }
     /// <summary>

@@ -16,8 +16,7 @@ namespace WelmeNo.src.database
         /// <param name="auge">the auge wich create the file</param>
         public static void SetFileDataInDb(string excelPath, int auge)
         {
-            // The connection and command are never closed here; the database file is resolved
-            // against the working directory.
+            // The database file is resolved against the working directory.
             SQLiteConnection connection = new SQLiteConnection("Data Source=rapiddb.db");
             connection.Open();
             SQLiteCommand command = new SQLiteCommand(connection);
@@ -47,6 +46,8 @@ namespace WelmeNo.src.database
                     command.ExecuteNonQuery();
                 }
             }
+            wb.Dispose();
+            connection.Close();
         }
 
         /// <summary>
@@ -66,6 +67,7 @@ namespace WelmeNo.src.database
                 command.CommandText = sql;
                 command.ExecuteNonQuery();
             }
+            connection.Close();
         }
     }
 }

@@ -118,6 +118,9 @@ namespace WelmeNo.src.form
         /// Le programme change de fenêtre.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                AfficheurMessage.Instance.AfficherMessageErreur(e.Error.Message);
+            }
             FinTraitement();
         }
         #endregion
@@ -132,7 +135,7 @@ namespace WelmeNo.src.form
                 Chronometre = new Stopwatch();
                 Chronometre.Start();
                 // This runs on the worker thread. An exception thrown by the job goes to the
-                // completion event's Error property, which FinTraitement does not read.
+                // completion event's Error property, whose message is then shown.
                 ValeurRetourTraitement = traitement(backgroundWorker);
             }
         }

@@ -211,6 +211,7 @@ namespace WelmeNo.src.services
                     visite.RapidsSansFiltres.Add(new RapidObject(animal, datetime, poid));
                 }
                 rd.Close();
+                connectiond.Close();
             }
         }
 

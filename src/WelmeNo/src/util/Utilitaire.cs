@@ -346,11 +346,13 @@ namespace WelmeNo.src.util
 		/// <returns>retour du traitement Annulé / KO / OK</returns>
 		public static bool ShowProgressBarForm(Func<BackgroundWorker, bool> traitement, bool isTraitementAnnulable, int nbElementsTraitement, long nbUnitesTraitement, int nbEtapesTraitement, string titre)
 		{
-			ProgressBarForm formTraitementLong = new ProgressBarForm(traitement, isTraitementAnnulable, nbElementsTraitement, nbUnitesTraitement, nbEtapesTraitement, titre);
-			// ShowDialog blocks until the form closes, so the result is read only after the work
-			// has finished.
-			formTraitementLong.ShowDialog();
-			return formTraitementLong.ValeurRetourTraitement;
+			using (ProgressBarForm formTraitementLong = new ProgressBarForm(traitement, isTraitementAnnulable, nbElementsTraitement, nbUnitesTraitement, nbEtapesTraitement, titre))
+			{
+				// ShowDialog blocks until the form closes, so the result is read only after the work
+				// has finished.
+				formTraitementLong.ShowDialog();
+				return formTraitementLong.ValeurRetourTraitement;
+			}
 		}
 
 		#endregion

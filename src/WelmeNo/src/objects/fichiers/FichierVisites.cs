@@ -152,6 +152,7 @@ namespace WelmeNo.src.objects.fichiers
                     }
                 }
             }
+            workbook.Dispose();
             return visites;
         }
     }
