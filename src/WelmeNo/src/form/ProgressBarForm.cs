@@ -162,20 +162,20 @@ namespace WelmeNo.src.form
         /// <param name="pourcentageTraitement">Nombre entier représentant le pourcentage d'avancement du traitement</param>
         /// <param name="parametres">
         /// Tableau de longueur 3
-        /// [nbElementsRestants, nbOctetsRestants, nbErreurs]
+        /// [nbElementsTraites, nbUnitesTraitees, nbErreurs]
         /// </param>
         private void ProgressionTraitement(int pourcentageTraitement, long[] parametres) {
             // Met à jour la barre de chargement
             progressBar.Value = pourcentageTraitement;
             // Met à jour les éléments restants,le temps restant et écoulé, et éventuellement le nombre d'erreurs
             if (nbElementsTraitement > 0) {
-                long nbElementsRestants = parametres[0];
-                long nbOctetsRestants = parametres[1];
+                long nbElementsTraites = parametres[0];
+                long nbUnitesTraitees = parametres[1];
                 long nbErreurs = parametres[2];
                 // Met à jour le nb d'éléments restants
-                int nbElementsTraites = nbElementsTraitement - (int)nbElementsRestants;
+                int nbElementsRestants = nbElementsTraitement - (int)nbElementsTraites;
                 labelElementsRestantsValeur.Text = string.Format("{0} / {1}",
-                    nbElementsTraites, nbElementsTraitement);
+                    nbElementsRestants, nbElementsTraitement);
                 if (nbErreurs > 0) {
                     labelElementsRestantsValeur.Text += string.Format(" ({0} erreur{1})",
                         nbErreurs, (nbErreurs > 1 ? "s" : ""));
@@ -186,11 +186,11 @@ namespace WelmeNo.src.form
                 if (Chronometre != null) {
                     // Met à jour le temps écoulé
                     labelTempsEcouleValeur.Text = Utilitaire.FormatTimeSpan(Chronometre.Elapsed, false);
-                    // This check avoids a division by zero. When nothing remains, the previous
-                    // estimate stays on screen.
-                    if (nbOctetsRestants > 0) {
+                    // This check avoids a division by zero. Until a unit is processed, the
+                    // previous estimate stays on screen.
+                    if (nbUnitesTraitees > 0) {
                         // Met à jour le temps restant
-                        long diffTicks = (nbUnitesTraitement - nbOctetsRestants) * Chronometre.Elapsed.Ticks / nbOctetsRestants;
+                        long diffTicks = (nbUnitesTraitement - nbUnitesTraitees) * Chronometre.Elapsed.Ticks / nbUnitesTraitees;
                         labelTempsRestantValeur.Text = Utilitaire.FormatTimeSpan(new TimeSpan(diffTicks), true);
                     }
                 }
