@@ -29,7 +29,7 @@ namespace WelmeNo.src.database
             // One object is reused for every visit, and opens overwrites it in place.
             VisiteDatabase visitedb = new VisiteDatabase(string.Empty, 0, string.Empty, string.Empty);
 
-            List<Eating> eatiList = new List<Eating>();
+            List<Eating> eatingList = new List<Eating>();
 
             bool isOpen = false;
 
@@ -69,7 +69,7 @@ namespace WelmeNo.src.database
                             var timeStop = DateTime.Parse(row.RowBelow().Cell(5).GetString() + "." + row.RowBelow().Cell(7).GetString()).TimeOfDay;
                             var dateStop = dateRefStop + timeStop;
                             e.DateHeureFin = dateStop;
-                            eatiList.Add(e);
+                            eatingList.Add(e);
                         }
                     }
                     // Closes is handled even without a preceding opens, and then the previous
@@ -105,7 +105,7 @@ namespace WelmeNo.src.database
                         }
                         reader.Close();
 
-                        foreach (Eating e in eatiList)
+                        foreach (Eating e in eatingList)
                         {
                             command.CommandText = $"INSERT INTO eating (id_visit, start_date, end_date) VALUES (@id_visit, @start_date, @end_date)";
                             e.IdVisite = id;
@@ -117,7 +117,7 @@ namespace WelmeNo.src.database
 
                         // Eatings are cleared only when a visit closes, so any collected before
                         // the first closes go to that visit.
-                        eatiList.Clear();
+                        eatingList.Clear();
                     }
                 }
             }

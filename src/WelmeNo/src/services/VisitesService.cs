@@ -30,10 +30,10 @@ namespace WelmeNo.src.services
             SQLiteConnection connection = new SQLiteConnection("Data Source=referencedb.db");
             connection.Open();
 
-            SQLiteCommand fmd = connection.CreateCommand();
-            fmd.CommandText = @"SELECT * FROM visite";
+            SQLiteCommand command = connection.CreateCommand();
+            command.CommandText = @"SELECT * FROM visite";
 
-            SQLiteDataReader r = fmd.ExecuteReader();
+            SQLiteDataReader r = command.ExecuteReader();
 
             while (r.Read())
             {
@@ -121,15 +121,15 @@ namespace WelmeNo.src.services
             // rows is queried again on every call.
             if (visite.Eatings.Count == 0)
             {
-                SQLiteConnection eaingdConnection = new SQLiteConnection("Data Source=referencedb.db");
-                eaingdConnection.Open();
+                SQLiteConnection eatingConnection = new SQLiteConnection("Data Source=referencedb.db");
+                eatingConnection.Open();
 
-                SQLiteCommand eatingdCommand = eaingdConnection.CreateCommand();
+                SQLiteCommand eatingCommand = eatingConnection.CreateCommand();
                 // Columns 2 and 3 are read by position as the start and end of each eating.
-                eatingdCommand.CommandText = "SELECT * FROM eating WHERE id_visit == @idVisit";
-                eatingdCommand.Parameters.AddWithValue("@idVisit", visite.Id.ToString());
+                eatingCommand.CommandText = "SELECT * FROM eating WHERE id_visit == @idVisit";
+                eatingCommand.Parameters.AddWithValue("@idVisit", visite.Id.ToString());
 
-                SQLiteDataReader erd = eatingdCommand.ExecuteReader();
+                SQLiteDataReader erd = eatingCommand.ExecuteReader();
 
                 while (erd.Read())
                 {
@@ -138,7 +138,7 @@ namespace WelmeNo.src.services
                                         erd.GetDateTime(2),
                                         erd.GetDateTime(3)));
                 }
-                eaingdConnection.Close();
+                eatingConnection.Close();
 
                 // Builds a per-second 0/1 series from the visit start to the visit end inclusive.
                 // A second is 1 when it falls within [start, end) of the current eating.
@@ -186,10 +186,10 @@ namespace WelmeNo.src.services
             if (visite.RapidsSansFiltres.Count == 0)
             {
                 // on récupére les Rapids 
-                SQLiteConnection connectiond = new SQLiteConnection("Data Source=rapiddb.db");
-                connectiond.Open();
+                SQLiteConnection connection = new SQLiteConnection("Data Source=rapiddb.db");
+                connection.Open();
 
-                SQLiteCommand command = connectiond.CreateCommand();
+                SQLiteCommand command = connection.CreateCommand();
                 // A table name cannot be bound as a parameter, so the trough number is formatted
                 // into the SQL while the dates are bound, as text in the format the provider stores
                 // them in. BETWEEN includes both ends.
@@ -211,7 +211,7 @@ namespace WelmeNo.src.services
                     visite.RapidsSansFiltres.Add(new RapidObject(animal, datetime, poid));
                 }
                 rd.Close();
-                connectiond.Close();
+                connection.Close();
             }
         }
 

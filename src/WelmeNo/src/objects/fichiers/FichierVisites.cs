@@ -96,7 +96,7 @@ namespace WelmeNo.src.objects.fichiers
             if(workbook.TryGetWorksheet("Visites", out IXLWorksheet sheet))
             {
                 int indiceColonneNumAnimal = -1;            
-                int indiceColonneNumAge = -1;           
+                int indiceColonneNumAuge = -1;           
                 int indiceColonneNumAliment = -1;        
                 int indiceColonneDateHeureDebut = -1;   
                 int indiceColonneDateHeureFin = -1;         
@@ -117,7 +117,7 @@ namespace WelmeNo.src.objects.fichiers
                             indiceColonneNumAnimal = indexColonne;
                             break;
                         case COLONNE_AUGE:
-                            indiceColonneNumAge = indexColonne;
+                            indiceColonneNumAuge = indexColonne;
                             break;
                         case COLONNE_ALIMENT:
                             indiceColonneNumAliment = indexColonne;
@@ -135,13 +135,13 @@ namespace WelmeNo.src.objects.fichiers
                 }
 
                 //dates
-                if (indiceColonneNumAnimal != -1 && indiceColonneNumAge != -1 && indiceColonneNumAliment != -1 && indiceColonneDateHeureDebut != -1 && indiceColonneDateHeureFin != -1 && indiceColonneQuantite != -1)
+                if (indiceColonneNumAnimal != -1 && indiceColonneNumAuge != -1 && indiceColonneNumAliment != -1 && indiceColonneDateHeureDebut != -1 && indiceColonneDateHeureFin != -1 && indiceColonneQuantite != -1)
                 {
                     // Skipping 1 skips the header row only if the header is the first used row.
                     foreach (IXLRow visite in sheet.RowsUsed().Skip(indiceEnteteLigne))
                     {
                         int numAnimal = visite.Cell(indiceColonneNumAnimal).GetValue<int>();
-                        int numAuge = visite.Cell(indiceColonneNumAge).GetValue<int>();
+                        int numAuge = visite.Cell(indiceColonneNumAuge).GetValue<int>();
                         string numAliment = visite.Cell(indiceColonneNumAliment).GetString();
                         DateTime dateDebut = visite.Cell(indiceColonneDateHeureDebut).GetDateTime();
                         DateTime dateFin = visite.Cell(indiceColonneDateHeureFin).GetDateTime();
