@@ -100,7 +100,7 @@ namespace WelmeNo.src.calcul
                     Math.Round(rapids[i + fenetreCalculMaxLocaux].Poids, nbDecimales) < Math.Round(rapids[i].Poids, nbDecimales))
                 {
                     maxLocaux.Add(rapids[i]);
-                    i += fenetreCalculMaxLocaux;   //on passe à l'élément au delà de los k voisins du rapid max trouve pour eviter les redondances
+                    i += fenetreCalculMaxLocaux;   //on passe à l'élément au delà des k voisins du rapid max trouve pour eviter les redondances
                 }
             }
 
