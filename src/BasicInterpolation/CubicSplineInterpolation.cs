@@ -57,7 +57,7 @@ namespace BasicInterpolation
 
                 // This is 3 times the change in slope at each interior point, giving one
                 // right-hand-side value per unknown. From the slopes above: 3 * (0 - 2) = -6.
-                double[] mtemp = ((double[])Extensions.Diff(scaleDeltaY)).Scale(tempArray);
+                double[] mtemp = Extensions.Diff(scaleDeltaY).Scale(tempArray);
 
                 double[] b = Y;
 

@@ -54,7 +54,7 @@ namespace WelmeNo.src.export
                 ws.Cell(ligne, 6).Value = dephasage;
                 ws.Cell(ligne, 9).Value = visite.Auge;
                 ws.Cell(ligne, 10).Value = visite.Animal;
-                ws.Cell(ligne, 11).Value = visite.DateLabel.ToString();
+                ws.Cell(ligne, 11).Value = visite.DateLabel;
                 ws.Cell(ligne, 12).Value = visite.DateHeureDebut.ToString();
                 ws.Cell(ligne, 13).Value = visite.DateHeureFin.ToString();
                 ws.Cell(ligne, 14).Value = visite.DureeVisite.ToString();

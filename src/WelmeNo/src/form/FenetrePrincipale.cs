@@ -70,9 +70,9 @@ namespace WelmeNo.src.form
             // Each assignment raises ValueChanged, and that handler calls SelectionVisite. The
             // visit list is filled only afterwards, so no visit is selected yet and no chart is
             // drawn.
-            visiteIntervalleValeur.Value = (decimal)parametres.IntervalleDeTemps;
-            visiteDecalageValeur.Value = (decimal)parametres.DecalageDansVisite;
-            visiteDephasageValeur.Value = (decimal)parametres.Dephasage;
+            visiteIntervalleValeur.Value = parametres.IntervalleDeTemps;
+            visiteDecalageValeur.Value = parametres.DecalageDansVisite;
+            visiteDephasageValeur.Value = parametres.Dephasage;
 
             // Initialiser la liste des visites
             InitListeVisites();
@@ -248,7 +248,7 @@ namespace WelmeNo.src.form
             if (visiteIntervalleValeur.Text == null || visiteIntervalleValeur.Value == 0)
             {
                 parametres.IntervalleDeTemps = 5;
-                visiteIntervalleValeur.Value = (decimal)parametres.IntervalleDeTemps;
+                visiteIntervalleValeur.Value = parametres.IntervalleDeTemps;
             }
             else
             {
@@ -271,7 +271,7 @@ namespace WelmeNo.src.form
             if ((visiteIntervalleValeur.Value - 1) >= visiteIntervalleValeur.Minimum)
             {
                 parametres.IntervalleDeTemps--;
-                visiteIntervalleValeur.Value = (decimal)parametres.IntervalleDeTemps;
+                visiteIntervalleValeur.Value = parametres.IntervalleDeTemps;
                 SelectionVisite(false);
             }
         }
@@ -285,7 +285,7 @@ namespace WelmeNo.src.form
             if ((visiteIntervalleValeur.Value + 1) <= visiteIntervalleValeur.Maximum)
             {
                 parametres.IntervalleDeTemps++;
-                visiteIntervalleValeur.Value = (decimal)parametres.IntervalleDeTemps;
+                visiteIntervalleValeur.Value = parametres.IntervalleDeTemps;
                 SelectionVisite(false);
             }
         }
@@ -319,7 +319,7 @@ namespace WelmeNo.src.form
             if ((visiteDecalageValeur.Value - 1) >= visiteDecalageValeur.Minimum)
             {
                 parametres.DecalageDansVisite--;
-                visiteDecalageValeur.Value = (decimal)parametres.DecalageDansVisite;
+                visiteDecalageValeur.Value = parametres.DecalageDansVisite;
                 SelectionVisite(false);
             }
         }
@@ -333,7 +333,7 @@ namespace WelmeNo.src.form
             if ((visiteDecalageValeur.Value + 1) <= visiteDecalageValeur.Maximum)
             {
                 parametres.DecalageDansVisite++;
-                visiteDecalageValeur.Value = (decimal)parametres.DecalageDansVisite;
+                visiteDecalageValeur.Value = parametres.DecalageDansVisite;
                 SelectionVisite(false);
             }
         }
