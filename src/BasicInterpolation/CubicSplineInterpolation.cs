@@ -59,8 +59,6 @@ namespace BasicInterpolation
                 // right-hand-side value per unknown. From the slopes above: 3 * (0 - 2) = -6.
                 double[] mtemp = Extensions.Diff(scaleDeltaY).Scale(tempArray);
 
-                double[] b = Y;
-
                 // The system has one unknown for each interior point.
                 double[,] aMatrix = new double[n - 1, n - 1];
 
@@ -84,7 +82,7 @@ namespace BasicInterpolation
                         aMatrix[i + 1, i] = delta[i + 1];
                     }
 
-                    double[] m = new double[n + 2];
+                    double[] m;
 
                     // m has n + 1 entries, and m[0] and m[n] stay zero as the natural end
                     // conditions.
@@ -142,7 +140,7 @@ namespace BasicInterpolation
                     bound = p - X[i2];
                     // Example with X {0, 1, 2} and Y {0, 1, 0}: m = {0, -1.5, 0}, t0 = 1.5 and h0
                     // = -0.5. For p = 0.5 this gives 0.5 * (1.5 + 0.5 * (-0.25)) = 0.6875.
-                    return b[i2] + bound * (t[i2] + bound * (m[i2] + bound * h[i2]));
+                    return Y[i2] + bound * (t[i2] + bound * (m[i2] + bound * h[i2]));
                 }
             }
 

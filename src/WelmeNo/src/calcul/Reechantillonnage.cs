@@ -29,14 +29,12 @@ namespace WelmeNo.src.calcul
             for (DateTime i = heuredebut; i <= heurefin; i = i.AddSeconds(pas))
                 heuresDouble.Add(i.ToOADate());
 
-            var heurez = heuresDouble.ToArray();
-
             //Cubic spline interpolation
             CubicSplineInterpolation spline = new CubicSplineInterpolation(x, y);
 
             var rapidsInterpol = new List<RapidObject>();
 
-            foreach (var z in heurez)
+            foreach (var z in heuresDouble)
             {
                 double? value = spline.Interpolate(z);
 
